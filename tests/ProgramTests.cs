@@ -19,6 +19,7 @@ public class ProgramTests
         using var process = Process.Start(start);
         Assert.Equal(output, process.StandardOutput.ReadToEnd());
         process.WaitForExit();
+        File.Delete(file);
         Assert.Equal(exitCode, process.ExitCode);
     }
 }
